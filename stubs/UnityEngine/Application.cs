@@ -13,8 +13,6 @@ namespace UnityEngine {
 		internal static string pending;
 		internal static bool quitting;
 
-		public static string loadedLevelName { get; internal set; }
-
 		public static void LoadLevel (string name) {
 			pending = name;
 		}

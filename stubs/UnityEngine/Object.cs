@@ -88,6 +88,16 @@ namespace UnityEngine {
 			return g;
 		}
 
+		public static Object[] FindObjectsOfType (Type type) {
+			List<Object> trovati = new List<Object>();
+			foreach (GameObject g in Scene.objects) {
+				if (type.IsInstanceOfType(g))
+					trovati.Add(g);
+				trovati.AddRange(g.components.FindAll(c => type.IsInstanceOfType(c)));
+			}
+			return trovati.ToArray();
+		}
+
 		public static void Destroy (Object obj) {
 			GameObject g = obj as GameObject;
 			if (g)
