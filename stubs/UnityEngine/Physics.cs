@@ -2,6 +2,7 @@
 // the box of its object's position and localScale; a rigidbody falls, moves with its velocity and
 // is pushed out of solid colliders that have no rigidbody; a pair that starts to touch sends
 // OnTriggerEnter or OnCollisionEnter to both objects, once until they part.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -51,10 +52,13 @@ namespace UnityEngine {
 			float dt = Time.deltaTime;
 			List<Collider> colliders = new List<Collider>();
 			List<Rigidbody> corpi = new List<Rigidbody>();
+			HashSet<Collider> mobili = new HashSet<Collider>();
 			foreach (GameObject g in Scene.objects)
 				foreach (Component c in g.components) {
 					if (c is Collider)
 						colliders.Add((Collider)c);
+					if (c is Collider && g.rigidbody != null)
+						mobili.Add((Collider)c);
 					if (c is Rigidbody)
 						corpi.Add((Rigidbody)c);
 				}
@@ -65,14 +69,17 @@ namespace UnityEngine {
 				Collider proprio = corpo.collider;
 				if (proprio != null && !proprio.isTrigger)
 					foreach (Collider muro in colliders)
-						if (!muro.isTrigger && muro.rigidbody == null)
+						if (!muro.isTrigger && !mobili.Contains(muro))
 							Spingi(corpo, proprio.bounds, muro.bounds);
 			}
+			// each pair of which at least one moves, in scene order
 			HashSet<(Collider, Collider)> ora = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
-				for (int j = i + 1; j < colliders.Count; j++) {
-					Collider a = colliders[i], b = colliders[j];
-					if (a.gameObject == b.gameObject || (a.rigidbody == null && b.rigidbody == null) || !Toccano(a.bounds, b.bounds))
+				for (int j = 0; j < colliders.Count && mobili.Contains(colliders[i]); j++) {
+					if (j == i || (j < i && mobili.Contains(colliders[j])))
+						continue;
+					Collider a = colliders[Math.Min(i, j)], b = colliders[Math.Max(i, j)];
+					if (a.gameObject == b.gameObject || !Toccano(a.bounds, b.bounds))
 						continue;
 					ora.Add((a, b));
 					if (!coppie.Contains((a, b)))
@@ -86,7 +93,7 @@ namespace UnityEngine {
 			Vector3 dentro = Vector3.zero;
 			int asse = 0;
 			for (int i = 0; i < 3; i++) {
-				dentro[i] = System.Math.Min(a.max[i] - m.min[i], m.max[i] - a.min[i]);
+				dentro[i] = Math.Min(a.max[i] - m.min[i], m.max[i] - a.min[i]);
 				if (dentro[i] <= 0)
 					return;
 				if (dentro[i] < dentro[asse])
@@ -116,7 +123,7 @@ namespace UnityEngine {
 			Bounds x = a.bounds, y = b.bounds;
 			Vector3 punto = Vector3.zero;
 			for (int i = 0; i < 3; i++)
-				punto[i] = (System.Math.Max(x.min[i], y.min[i]) + System.Math.Min(x.max[i], y.max[i])) / 2;
+				punto[i] = (Math.Max(x.min[i], y.min[i]) + Math.Min(x.max[i], y.max[i])) / 2;
 			Scene.Tell(a.gameObject, "OnCollisionEnter", Urto(b, punto));
 			Scene.Tell(b.gameObject, "OnCollisionEnter", Urto(a, punto));
 		}
