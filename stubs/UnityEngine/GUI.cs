@@ -13,7 +13,7 @@ namespace UnityEngine {
 	}
 
 	public class RectOffset {
-		public int left, right, top, bottom;
+		public int top, bottom;
 	}
 
 	public class GUIStyle {
@@ -26,7 +26,7 @@ namespace UnityEngine {
 	public class GUILayoutOption {
 	}
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { ScaleToFit }
 
 	public class GUI {
 		static List<string> disegno = new List<string>();

@@ -65,12 +65,6 @@ namespace UnityEngine {
 		public void SetColor (string propertyName, Color color) {
 			colori[propertyName] = color;
 		}
-
-		public Color GetColor (string propertyName) {
-			Color c;
-			colori.TryGetValue(propertyName, out c);
-			return c;
-		}
 	}
 
 	public class Texture : Object {
