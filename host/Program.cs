@@ -53,8 +53,11 @@ public static class Program {
 			return Wait(x);
 		else if (riga == "look")
 			foreach (GameObject g in GameObject.FindObjectsOfType(typeof(GameObject))) {
-				Vector3 v = g.transform.position;
+				Vector3 v = g.transform.position, s = g.transform.localScale;
+				Quaternion q = g.transform.rotation;
 				Console.WriteLine(g.name + " at " + v.x.ToString("0.0") + "," + v.y.ToString("0.0") + "," + v.z.ToString("0.0")
+					+ " scale " + s.x.ToString("0.00") + "," + s.y.ToString("0.00") + "," + s.z.ToString("0.00")
+					+ " turn " + q.x.ToString("0.00") + "," + q.y.ToString("0.00") + "," + q.z.ToString("0.00") + "," + q.w.ToString("0.00")
 					+ (g.renderer != null && !g.renderer.enabled ? " off" : ""));
 			}
 		else

@@ -19,8 +19,7 @@ public class JobTests : Play {
 		Assert.False(GameObject.Find("stella_della_vita").renderer.enabled);
 		Input.touches = new[] { new Touch { position = new Vector2(400, 240), deltaPosition = new Vector2(6, 30), phase = TouchPhase.Moved } };
 		Frames(2);
-		Vector2 scroll = (Vector2)Field(GameObject.Find("menu").GetComponent<startGUI>(), "scrollposition");
-		Assert.Equal(new Vector2(-2, 10), scroll);
+		Assert.Contains("scroll -2,10", GUI.drawn);
 		Click("< Back to menu");
 		Click("About");
 		Assert.Contains("label Design: Luca Ferrante", GUI.drawn);
@@ -329,7 +328,7 @@ public class JobTests : Play {
 	[Fact]
 	public void FinalScreenShowsTheCreditsAndExits () {
 		Load("final");
-		Assert.Equal("label CONGRATULATIONS!", GUI.drawn[0]);
+		Assert.Equal(new[] { "scroll 0,0", "label CONGRATULATIONS!" }, GUI.drawn.Take(2));
 		Assert.Contains("label Design: Marco Rossini", GUI.drawn);
 		Assert.False(Click("< Exit!"));
 	}

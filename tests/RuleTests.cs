@@ -128,7 +128,7 @@ public class RuleTests : Play {
 		Assert.Contains("label Level OK!", GUI.drawn);
 		Press(730, 74);
 		Frames(3);
-		Assert.Equal("label CONGRATULATIONS!", GUI.drawn[0]);
+		Assert.Contains("label CONGRATULATIONS!", GUI.drawn);
 		Assert.Equal(100, WorldGenerator.LEVEL);
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: GUI and GUILayout record what each OnGUI draws in the frame, in
-// order (labels, buttons, text fields, textures by name, with the rect where one is given), for the
-// host to read. Layout groups nest and return what they are given; nothing is laid out or drawn.
+// order (labels, buttons, text fields, textures by name, with the rect where one is given, and each
+// scroll view's position), for the host to read. Layout groups nest and return what they are given;
+// nothing is laid out or drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -107,6 +108,7 @@ namespace UnityEngine {
 		}
 
 		public static Vector2 BeginScrollView (Vector2 scrollPosition, params GUILayoutOption[] options) {
+			GUI.Record("scroll", System.Math.Round(scrollPosition.x) + "," + System.Math.Round(scrollPosition.y));
 			return scrollPosition;
 		}
 
