@@ -10,7 +10,6 @@ namespace UnityEngine {
 	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component {
-		public float mass = 1;
 		public bool useGravity = true;
 		public Vector3 velocity;
 
@@ -21,7 +20,7 @@ namespace UnityEngine {
 		}
 
 		public void AddForce (Vector3 force, ForceMode mode) {
-			velocity += force / mass * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
+			velocity += force * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
 		}
 	}
 
