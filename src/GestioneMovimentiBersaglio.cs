@@ -54,9 +54,9 @@ public class GestioneMovimentiBersaglio : MonoBehaviour {
 			
 			if(Input.touchCount>0)
 				{
-					// Touch mode reads the fire button with no null check, so it requires
-					// "GUIbuttonFIRE" to exist.
-					if (!buttonFIRE.gameObject.GetComponent<GestioneTouchButton>().premuto)
+					// As with the mouse, a touch on the fire button does not also aim; with no fire
+					// button in the scene every touch aims.
+					if (buttonFIRE == null || !buttonFIRE.gameObject.GetComponent<GestioneTouchButton>().premuto)
 						premuto = true;
 				}
 			else premuto=false;

@@ -31,7 +31,7 @@ public class auraEsplosivaController : MonoBehaviour {
 		scalaZ += 50*Time.deltaTime;
 		
 		transform.localScale = new Vector3(scalaX, scalaY, scalaZ);
-		// sharedMaterial changes the colour of every object that uses this material.
-		renderer.sharedMaterial.SetColor ("_TintColor", colore);
+		// material is this ring's own copy, so each ring keeps its own colour.
+		renderer.material.SetColor ("_TintColor", colore);
 	}
 }

@@ -17,8 +17,8 @@ public class bonusController : MonoBehaviour {
 	}
 	
 	private void OnCollisionEnter(Collision collision) {
-		// The object is destroyed on the first ball contact, so the bonus applies only once even
-		// with several contact points.
+		// The loop stops at the first ball contact, as Destroy only acts at the end of the frame, so
+		// the bonus applies only once even with several contact points.
 		foreach (ContactPoint contact in collision.contacts) {
 			if(contact.otherCollider.name.ToLower().Contains("main sphere")){
 				// Adding to the start time gives the player five more seconds.
@@ -31,6 +31,7 @@ public class bonusController : MonoBehaviour {
 				creaCerchioEsploso(Quaternion.Euler(Vector3.left * 90), 20, new Color(0.15f, 0.4f, 0.4f));
 				suona();
 				Destroy(gameObject);
+				break;
 			}
 		}
 	}

@@ -22,9 +22,8 @@ public class bonusDisinfettaController : MonoBehaviour {
 	private void OnCollisionEnter(Collision collision) {
 		foreach (ContactPoint contact in collision.contacts) {
 			if(contact.otherCollider.name.ToLower().Contains("main sphere")){
-				// The time is added before the object is destroyed; the loop exits in practice
-				// because Destroy takes effect at frame end, but once per contact point within the
-				// same call.
+				// The time is added before the object is destroyed; Destroy takes effect at frame
+				// end, so the loop stops here to apply it once whatever the contact points.
 				gameLogicController.startTime += differenzaTempo;
 				WorldGenerator.creaPersonaggioGUI("Power UP");
 				
@@ -37,6 +36,7 @@ public class bonusDisinfettaController : MonoBehaviour {
 				creaPallaDisinfettante();
 				suona();
 				Destroy(gameObject);
+				break;
 			}
 		}
 	}

@@ -90,6 +90,8 @@ public class characterGUI : MonoBehaviour
 		if(camera != null ) {
 			// label_pos Calcolata in base alla posizione del GameObject del personaggio
 			label_pos = camera.WorldToScreenPoint(transform.position);
+			// screen y grows upward from the bottom, GUI y downward from the top
+			label_pos.y = Screen.height - label_pos.y;
 		}
 
 		// If the camera was not found, label_pos stays (0,0) and the text is drawn at the top-left

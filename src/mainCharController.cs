@@ -60,6 +60,7 @@ public class mainCharController : MonoBehaviour
 				GameObject palla =(GameObject) Resources.Load ( "prefabs/calamita_test" );
 				
 				Instantiate ( palla , puntatore.GetComponent<GestioneMovimentiBersaglio>().worldPosition , Quaternion.identity);
+				numeroCalamiteDisponibili--;
 								
 			}
 		}

@@ -66,9 +66,13 @@ public class nemicoController : MonoBehaviour {
 				gameLogicController.startTime-=differenzaTempo;
 				WorldGenerator.creaPersonaggioGUI("Time DOWN");
 				suona();
-				// Destroy takes effect at the end of the frame, so if several contacts match, the
-				// penalty can be applied more than once in the same collision.
+				// The two rings, one flat and one turned 90° about Z, form a cross of explosions.
+				creaCerchioEsploso(Quaternion.identity,30,new Color(0.5f,0.5f,0.5f));
+				creaCerchioEsploso(Quaternion.Euler(Vector3.forward * 90),30,new Color(0.5f,0.5f,0.5f));
+				// Destroy takes effect at the end of the frame, so the loop stops here and the
+				// penalty is applied once per collision.
 				Destroy(gameObject);
+				break;
 			}
         }
 	}
@@ -81,10 +85,6 @@ public class nemicoController : MonoBehaviour {
 	}
 	
 	void OnDestroy(){
-		// The two rings, one flat and one turned 90° about Z, form a cross of explosions; they
-		// spawn on any destruction, including scene unload.
-		creaCerchioEsploso(Quaternion.identity,30,new Color(0.5f,0.5f,0.5f));
-		creaCerchioEsploso(Quaternion.Euler(Vector3.forward * 90),30,new Color(0.5f,0.5f,0.5f));
 		Destroy(obiettivoDelNemico);
 	}
 	

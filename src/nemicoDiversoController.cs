@@ -57,7 +57,10 @@ public class nemicoDiversoController : MonoBehaviour {
             if(contact.otherCollider.name.ToLower().Contains("main sphere")){
 				WorldGenerator.creaPersonaggioGUI("Virus removed");
 				suona();
+				creaCerchioEsploso(Quaternion.identity,30,new Color(0.5f,0.5f,0.5f));
+				creaCerchioEsploso(Quaternion.Euler(Vector3.forward * 90),30,new Color(0.5f,0.5f,0.5f));
 				Destroy(gameObject);
+				break;
 			}
         }
 	}
@@ -80,12 +83,9 @@ public class nemicoDiversoController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The explosions and the removal of the helper target also happen when the object is destroyed
-	/// by a scene unload.
+	/// The removal of the helper target also happens when the object is destroyed by a scene unload.
 	/// </summary>
 	void OnDestroy(){
-		creaCerchioEsploso(Quaternion.identity,30,new Color(0.5f,0.5f,0.5f));
-		creaCerchioEsploso(Quaternion.Euler(Vector3.forward * 90),30,new Color(0.5f,0.5f,0.5f));
 		Destroy(obiettivoDelNemico);
 	}
 	

@@ -127,8 +127,9 @@ public class startGUI : MonoBehaviour {
 		}
 		
 		//-----PLAY AREA-------
+		// A page chosen in this pass is drawn from the next one, which lays it out first.
 		
-		if(play){
+		else if(play){
 			GUILayout.BeginArea(new Rect(10, 10, Screen.width, Screen.height));
 			GUILayout.BeginVertical();
 			
@@ -154,7 +155,7 @@ public class startGUI : MonoBehaviour {
 		
 		//-----SETTINGS--------
 		
-		if(settings){
+		else if(settings){
 			
 			GUILayout.BeginArea(new Rect(10, 10, Screen.width/2, Screen.height-10));
 			GUILayout.BeginVertical();
@@ -255,7 +256,7 @@ public class startGUI : MonoBehaviour {
 		
 		//-----HELP------
 
-		if(help){
+		else if(help){
 			
 			stile.normal.textColor = Color.cyan;
 				
@@ -312,7 +313,7 @@ public class startGUI : MonoBehaviour {
 		
 		//-----ABOUT------
 
-		if(about){
+		else if(about){
 			
 			stile.normal.textColor = Color.cyan;
 				

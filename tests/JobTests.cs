@@ -22,6 +22,7 @@ public class JobTests : Play {
 		Assert.Contains("scroll -2,10", GUI.drawn);
 		Click("< Back to menu");
 		Click("About");
+		Frames(1);
 		Assert.Contains("label Design: Luca Ferrante", GUI.drawn);
 		Click("< Back to menu");
 		Frames(1);
@@ -33,6 +34,7 @@ public class JobTests : Play {
 	public void SettingsStepTheirValuesAndGoBack () {
 		Load("startMenu");
 		Click("Settings");
+		Frames(1);
 		Assert.Equal(new[] { "label Dynamic", "label Normal", "label Normal", "label High", "label Fixed" }, GUI.drawn.Skip(GUI.drawn.Count - 5));
 		foreach (string b in new[] { "Camera mode:", "Game speed:", "Difficulty:", "Gravity:", "Cells:" })
 			Click(b);
@@ -47,6 +49,7 @@ public class JobTests : Play {
 	public void PlayBuildsLevelOneAndSavesIt () {
 		Load("startMenu");
 		Click("Play");
+		Frames(1);
 		Assert.Contains("label Loading...", GUI.drawn);
 		Frames(1);
 		Assert.Equal(1, WorldGenerator.LEVEL);
@@ -73,7 +76,7 @@ public class JobTests : Play {
 		File.WriteAllText(PlayerPrefs.path, "level=7\n");
 		Load("startMenu");
 		Click("Continue");
-		Frames(1);
+		Frames(2);
 		Assert.Equal(7, WorldGenerator.LEVEL);
 		Assert.Equal(16, All<piattaformaController>().Length);
 	}
@@ -100,6 +103,13 @@ public class JobTests : Play {
 		Ball.transform.position = calamita.transform.position;
 		Frames(1);
 		Assert.True(calamita == null);
+		// touch aims as well in a scene with no fire button
+		UnityEngine.Object.Destroy(GameObject.Find("GUIbuttonFIRE"));
+		Frames(1);
+		GestioneMovimentiBersaglio dito = new GameObject("dito").AddComponent<GestioneMovimentiBersaglio>();
+		Input.touches = new[] { new Touch { position = new Vector2(700, 240) } };
+		Frames(1);
+		Assert.True(dito.premuto);
 	}
 
 	[Fact]
@@ -272,8 +282,11 @@ public class JobTests : Play {
 		WorldGenerator.creaPersonaggioGUI("Time UP");
 		Frames(1);
 		characterGUI messaggio = All<characterGUI>().Single();
-		Vector3 schermo = GameObject.Find("Main Camera").camera.WorldToScreenPoint(Ball.transform.position);
-		Assert.Contains("label Time UP at " + System.Math.Round(schermo.x) + "," + System.Math.Round(schermo.y), GUI.drawn);
+		// the ball rises, so the message is off the screen's middle; GUI y runs down from the top
+		Ball.rigidbody.velocity = new Vector3(0, 30, 0);
+		Frames(1);
+		Vector3 schermo = GameObject.Find("Main Camera").camera.WorldToScreenPoint(messaggio.transform.position);
+		Assert.Contains("label Time UP at " + System.Math.Round(schermo.x) + "," + System.Math.Round(Screen.height - schermo.y), GUI.drawn);
 		// from black up to yellow, then black again every half second
 		System.Collections.Generic.List<int> lampi = new System.Collections.Generic.List<int>();
 		float prima = 0;
