@@ -43,12 +43,12 @@ public class PallaGaleraController : MonoBehaviour {
 	}
 	
 	public void creaFiammata(){
-		GameObject fiammataClone = (GameObject)Instantiate(fiammata, 
+		Instantiate(fiammata, 
 			this.transform.position, Quaternion.identity);
 	}
 	
 	public void creaFiammataPiccola(){
-		GameObject fiammataClone = (GameObject)Instantiate(fiammataPiccola, 
+		Instantiate(fiammataPiccola, 
 			this.transform.position, Quaternion.identity);
 	}
 	

@@ -202,7 +202,7 @@ public class WorldGenerator : MonoBehaviour {
 		int posZ = UnityEngine.Random.RandomRange(0, scenaHeight);
 		float posizioneX = posX*scalaDeiPezzi;
 		float posizioneZ = posZ*scalaDeiPezzi;
-		GameObject nemicoClone = (GameObject)Instantiate(nemico, 
+		Instantiate(nemico, 
 			new Vector3(posizioneX, altezzaPiazzamentoOggettiMobili, posizioneZ), Quaternion.identity);
 	}
 	
@@ -212,7 +212,7 @@ public class WorldGenerator : MonoBehaviour {
 		int posZ = UnityEngine.Random.RandomRange(0, scenaHeight);
 		float posizioneX = posX*scalaDeiPezzi;
 		float posizioneZ = posZ*scalaDeiPezzi;
-		GameObject nemicoClone = (GameObject)Instantiate(nemico, 
+		Instantiate(nemico, 
 			new Vector3(posizioneX, altezzaPiazzamentoOggettiMobili, posizioneZ), Quaternion.identity);
 	}
 	
@@ -222,7 +222,7 @@ public class WorldGenerator : MonoBehaviour {
 		int posZ = UnityEngine.Random.RandomRange(0, scenaHeight);
 		float posizioneX = posX*scalaDeiPezzi;
 		float posizioneZ = posZ*scalaDeiPezzi;
-		GameObject nemicoClone = (GameObject)Instantiate(bonus, 
+		Instantiate(bonus, 
 			new Vector3(posizioneX, altezzaPiazzamentoOggettiMobili, posizioneZ), Quaternion.identity);
 	}
 	
@@ -232,7 +232,7 @@ public class WorldGenerator : MonoBehaviour {
 		int posZ = UnityEngine.Random.RandomRange(0, scenaHeight);
 		float posizioneX = posX*scalaDeiPezzi;
 		float posizioneZ = posZ*scalaDeiPezzi;
-		GameObject bonusClone = (GameObject)Instantiate(bonus, 
+		Instantiate(bonus, 
 			new Vector3(posizioneX, altezzaPiazzamentoOggettiMobili, posizioneZ), Quaternion.identity);
 	}
 	

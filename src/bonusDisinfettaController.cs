@@ -59,7 +59,7 @@ public class bonusDisinfettaController : MonoBehaviour {
 	
 	private void creaPallaDisinfettante(){
 		
-		GameObject pallaDisinfettanteClone = (GameObject)Instantiate(pallaDisinfettante, 
+		Instantiate(pallaDisinfettante, 
 			transform.position, Quaternion.identity);
 	}
 	

@@ -281,14 +281,11 @@ public class finalGUI : MonoBehaviour
 			GUILayout.EndScrollView();
 			
 			// passo il tocco sul rettangolo principale
-			Vector2 p = new Vector2();
 			// Drag scrolling. Touch y is measured from the bottom, so it is flipped to GUI
 			// coordinates before the hit test. Deltas are divided by 3 to slow the scroll, and y
 			// is added because screen y and GUI y run in opposite directions.
 			Rect r = new Rect(10, 10, Screen.width - 20 , Screen.height - font_size - 20 );
 			foreach(Touch t in Input.touches){
-				p.x = t.position.x;
-				p.y = t.position.y;
 				if (r.Contains (new Vector2 (t.position.x, (Screen.height - t.position.y)))) {
 					if( t.phase == TouchPhase.Moved){
 						scrollposition.x -= t.deltaPosition.x/3;
@@ -336,11 +333,8 @@ public class finalGUI : MonoBehaviour
 			GUILayout.EndScrollView();
 			
 			// passo il tocco sul rettangolo principale
-			Vector2 p = new Vector2();
 			Rect r = new Rect(10, 10, Screen.width - 20 , Screen.height - font_size - 20 );
 			foreach(Touch t in Input.touches){
-				p.x = t.position.x;
-				p.y = t.position.y;
 				if (r.Contains (new Vector2 (t.position.x, (Screen.height - t.position.y)))) {
 					if( t.phase == TouchPhase.Moved){
 						scrollposition.x -= t.deltaPosition.x/3;

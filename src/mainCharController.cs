@@ -70,7 +70,7 @@ public class mainCharController : MonoBehaviour
 			// "AuraTurbo(Clone)" exists, which depends on Unity's clone naming.
 			GameObject aura = GameObject.Find("AuraTurbo(Clone)");
 			if(aura == null) {
-				GameObject instance = (GameObject)Instantiate (AuraTurbo, transform.position, transform.rotation);
+				Instantiate (AuraTurbo, transform.position, transform.rotation);
 				
 				creaCerchioEsploso (Quaternion.identity, 30, new Color(0.3f,0.2f,0.3f));
 			}
