@@ -23,7 +23,7 @@ public class GestioneTouchButton : MonoBehaviour {
 		percentualeX = ((float)Screen.width / 800);
 		// Height-to-width ratio of the inset, used to keep the button's proportions when it is
 		// rescaled.
-		percentualeY = ((float)guiTexture.pixelInset.height / (float)guiTexture.pixelInset.width);
+		percentualeY = guiTexture.pixelInset.height / guiTexture.pixelInset.width;
 		
 		dimensionX = (int)(guiTexture.pixelInset.width*percentualeX);
 		// Width scales with screen width and height follows the ratio; a 100x50 inset on a 1600 px
@@ -31,13 +31,13 @@ public class GestioneTouchButton : MonoBehaviour {
 		dimensionY = (int)(dimensionX*percentualeY);
 		
 		//le medesime posizioni e dimensioni possono essere determinate anche per il campo Region
-		Xreg = (float)(Screen.width * transform.position.x);
+		Xreg = Screen.width * transform.position.x;
 		// Flipped into GUI space, where y grows downward, and moved up by the button height so the
 		// rect covers the drawn texture.
-		Yreg = (float)(Screen.height - (Screen.height * transform.position.y) - (dimensionY));
+		Yreg = Screen.height - (Screen.height * transform.position.y) - (dimensionY);
 		
-		region.width = (float)dimensionX;
-		region.height = (float)dimensionY;
+		region.width = dimensionX;
+		region.height = dimensionY;
 		region.x = Xreg + (int)guiTexture.pixelInset.x;
 		region.y = Yreg - (int)guiTexture.pixelInset.y;
 		
@@ -50,7 +50,7 @@ public class GestioneTouchButton : MonoBehaviour {
 		
 		if(mouseControl){
 			// Mouse y is flipped to match the GUI-space region rect.
-			if(Input.GetMouseButton(0) && region.Contains(new Vector2(Input.mousePosition.x, (float)Screen.height-Input.mousePosition.y)))
+			if(Input.GetMouseButton(0) && region.Contains(new Vector2(Input.mousePosition.x, Screen.height-Input.mousePosition.y)))
 				{
 					premuto = true;
 				}
@@ -61,7 +61,7 @@ public class GestioneTouchButton : MonoBehaviour {
 			// Each touch overwrites the result, so only the last touch decides whether the button
 			// is pressed.
 			foreach(Touch touch in Input.touches) {	
-				if (region.Contains(new Vector2(touch.position.x, (float)Screen.height-touch.position.y)))
+				if (region.Contains(new Vector2(touch.position.x, Screen.height-touch.position.y)))
 					premuto=true;
 				else
 					premuto=false;

@@ -74,7 +74,7 @@ public class characterGUI : MonoBehaviour
 		
 		// tempo_colore ramps from 0 to 1 over durataColore seconds (0.5 s) and then wraps to 0,
 		// giving two blinks per second.
-		stile.normal.textColor = Color.Lerp (Color.black, Color.yellow, (float)tempo_colore);
+		stile.normal.textColor = Color.Lerp (Color.black, Color.yellow, tempo_colore);
 		if(tempo_colore < 1) {
 			tempo_colore += Time.deltaTime / durataColore;
 		}
