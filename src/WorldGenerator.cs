@@ -75,10 +75,10 @@ public class WorldGenerator : MonoBehaviour {
 		else if(CAMERA_MODE == CAMERA_MODE_TOP)
 		{
 			GameObject mainCamera = GameObject.Find("Main Camera");
-			SmoothFollow smtht = mainCamera.GetComponent<SmoothFollow>();
-			smtht.rotationDamping=0;
-			smtht.distance = 5;
-			smtht.height = 20;
+			SmoothFollow smoothFollow = mainCamera.GetComponent<SmoothFollow>();
+			smoothFollow.rotationDamping=0;
+			smoothFollow.distance = 5;
+			smoothFollow.height = 20;
 		}
 		
 		if(GAME_SPEED == GAME_SPEED_NORMAL)

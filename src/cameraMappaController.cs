@@ -14,8 +14,8 @@ public class cameraMappaController : MonoBehaviour
 		// SmoothFollow is added only in dynamic mode, and the dynamic branch of Update relies on
 		// this component being present.
 		if(WorldGenerator.CAMERA_MODE == WorldGenerator.CAMERA_MODE_DYNAMIC) {
-			SmoothFollow cameraController0 = gameObject.AddComponent<SmoothFollow>();
-			cameraController0.target = oggettoMain.transform;
+			SmoothFollow smoothFollow = gameObject.AddComponent<SmoothFollow>();
+			smoothFollow.target = oggettoMain.transform;
 		}
 
 	}

@@ -220,30 +220,30 @@ public class finalGUI : MonoBehaviour
 			GUILayout.BeginArea( new Rect (Screen.width/2, 10, Screen.width/2, Screen.height - 10 ) );
 				// The list order must match the setting values: index 0 is shown for value 1 and
 				// index 1 for value 2.
-				ArrayList testo1 = new ArrayList();
-				ArrayList testo2 = new ArrayList();
-				ArrayList testo3 = new ArrayList();
-				ArrayList testo4 = new ArrayList();
-				testo1.Add("Fixed");
-				testo1.Add("Dynamic");
+				ArrayList CAMERA_MODE_OPTION = new ArrayList();
+				ArrayList GAME_SPEED_OPTION = new ArrayList();
+				ArrayList GAME_DIFFICULTY_OPTION = new ArrayList();
+				ArrayList GRAVITY_MODE_OPTION = new ArrayList();
+				CAMERA_MODE_OPTION.Add("Fixed");
+				CAMERA_MODE_OPTION.Add("Dynamic");
 
-				testo3.Add("Normal");
-				testo3.Add("High");
+				GAME_DIFFICULTY_OPTION.Add("Normal");
+				GAME_DIFFICULTY_OPTION.Add("High");
 
-				testo2.Add("Normal");
-				testo2.Add("Slow");
+				GAME_SPEED_OPTION.Add("Normal");
+				GAME_SPEED_OPTION.Add("Slow");
 
-				testo4.Add("High");
-				testo4.Add("Normal");
+				GRAVITY_MODE_OPTION.Add("High");
+				GRAVITY_MODE_OPTION.Add("Normal");
 
 
 				GUILayout.BeginVertical();
 				// This blank row lines the values up with their buttons below the Settings title.
 				GUILayout.Label(" ", stile);
-				GUILayout.Label(""+testo1[WorldGenerator.CAMERA_MODE-1], stile);
-				GUILayout.Label(""+testo2[WorldGenerator.GAME_SPEED-1], stile);
-				GUILayout.Label(""+testo3[WorldGenerator.GAME_DIFFICULTY-1], stile);
-				GUILayout.Label(""+testo4[WorldGenerator.GRAVITY_MODE-1], stile);
+				GUILayout.Label(""+CAMERA_MODE_OPTION[WorldGenerator.CAMERA_MODE-1], stile);
+				GUILayout.Label(""+GAME_SPEED_OPTION[WorldGenerator.GAME_SPEED-1], stile);
+				GUILayout.Label(""+GAME_DIFFICULTY_OPTION[WorldGenerator.GAME_DIFFICULTY-1], stile);
+				GUILayout.Label(""+GRAVITY_MODE_OPTION[WorldGenerator.GRAVITY_MODE-1], stile);
 				GUILayout.EndVertical();
 			GUILayout.EndArea();
 			

@@ -53,9 +53,9 @@ public class piattaformaController : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.name.ToLower().Contains("main sphere")){
 			// Touching a platform removes any active "AuraTurbo(Clone)", found by exact name.
-			GameObject sferaEsplosivaBenefica=GameObject.Find("AuraTurbo(Clone)");
-			if(sferaEsplosivaBenefica!=null){
-				Destroy(sferaEsplosivaBenefica);
+			GameObject auraTurbo=GameObject.Find("AuraTurbo(Clone)");
+			if(auraTurbo!=null){
+				Destroy(auraTurbo);
 			}
 			accendila();
 		}
