@@ -185,23 +185,23 @@ public class finalGUI : MonoBehaviour
 					// Each setting cycles 1, 2, 1. The values index the label lists at value-1, so
 					// they must stay within 1..2 or the lookup throws.
 					WorldGenerator.CAMERA_MODE++;
-					if(WorldGenerator.CAMERA_MODE > 2)
-						WorldGenerator.CAMERA_MODE = 1;
+					if(WorldGenerator.CAMERA_MODE > WorldGenerator.CAMERA_MODE_DYNAMIC)
+						WorldGenerator.CAMERA_MODE = WorldGenerator.CAMERA_MODE_FIXED;
 				}
 				if(GUILayout.Button("Game speed:", stile)) {
 					WorldGenerator.GAME_SPEED++;
-					if(WorldGenerator.GAME_SPEED > 2)
-						WorldGenerator.GAME_SPEED = 1;
+					if(WorldGenerator.GAME_SPEED > WorldGenerator.GAME_SPEED_SLOW)
+						WorldGenerator.GAME_SPEED = WorldGenerator.GAME_SPEED_NORMAL;
 				}
 				if(GUILayout.Button("Difficulty:", stile)) {
 					WorldGenerator.GAME_DIFFICULTY++;
-					if(WorldGenerator.GAME_DIFFICULTY > 2)
-						WorldGenerator.GAME_DIFFICULTY = 1;
+					if(WorldGenerator.GAME_DIFFICULTY > WorldGenerator.GAME_DIFFICULTY_HIGH)
+						WorldGenerator.GAME_DIFFICULTY = WorldGenerator.GAME_DIFFICULTY_NORMAL;
 				}
 				if(GUILayout.Button("Gravity:", stile)) {
 					WorldGenerator.GRAVITY_MODE++;
-					if(WorldGenerator.GRAVITY_MODE > 2)
-						WorldGenerator.GRAVITY_MODE = 1;
+					if(WorldGenerator.GRAVITY_MODE > WorldGenerator.GRAVITY_MODE_NORMAL)
+						WorldGenerator.GRAVITY_MODE = WorldGenerator.GRAVITY_MODE_HIGH;
 				}
 
 		

@@ -166,37 +166,37 @@ public class startGUI : MonoBehaviour {
 				WorldGenerator.CAMERA_MODE++;
 				// Wraps through the values 1 to 3. The upper bound must equal the number of
 				// entries in CAMERA_MODE_OPTION, or the label lookup goes out of range.
-				if(WorldGenerator.CAMERA_MODE>3){
-					WorldGenerator.CAMERA_MODE = 1;	
+				if(WorldGenerator.CAMERA_MODE>WorldGenerator.CAMERA_MODE_TOP){
+					WorldGenerator.CAMERA_MODE = WorldGenerator.CAMERA_MODE_FIXED;	
 				}
 			}
 			
 			if(GUILayout.Button("Game speed:", stile)){
 				WorldGenerator.GAME_SPEED++;
 				// The two-value settings wrap 1 to 2, which matches their two-entry option lists.
-				if(WorldGenerator.GAME_SPEED>2){
-					WorldGenerator.GAME_SPEED = 1;	
+				if(WorldGenerator.GAME_SPEED>WorldGenerator.GAME_SPEED_SLOW){
+					WorldGenerator.GAME_SPEED = WorldGenerator.GAME_SPEED_NORMAL;	
 				}
 			}
 			
 			if(GUILayout.Button("Difficulty:", stile)){
 				WorldGenerator.GAME_DIFFICULTY++;
-				if(WorldGenerator.GAME_DIFFICULTY>2){
-					WorldGenerator.GAME_DIFFICULTY = 1;	
+				if(WorldGenerator.GAME_DIFFICULTY>WorldGenerator.GAME_DIFFICULTY_HIGH){
+					WorldGenerator.GAME_DIFFICULTY = WorldGenerator.GAME_DIFFICULTY_NORMAL;	
 				}
 			}
 			
 			if(GUILayout.Button("Gravity:", stile)){
 				WorldGenerator.GRAVITY_MODE++;
-				if(WorldGenerator.GRAVITY_MODE>2){
-					WorldGenerator.GRAVITY_MODE = 1;	
+				if(WorldGenerator.GRAVITY_MODE>WorldGenerator.GRAVITY_MODE_NORMAL){
+					WorldGenerator.GRAVITY_MODE = WorldGenerator.GRAVITY_MODE_HIGH;	
 				}
 			}
 			
 			if(GUILayout.Button("Cells:", stile)){
 				WorldGenerator.CELL_MODE++;
-				if(WorldGenerator.CELL_MODE>2){
-					WorldGenerator.CELL_MODE = 1;	
+				if(WorldGenerator.CELL_MODE>WorldGenerator.CELL_MODE_DYNAMIC){
+					WorldGenerator.CELL_MODE = WorldGenerator.CELL_MODE_FIXED;	
 				}
 			}
 			
